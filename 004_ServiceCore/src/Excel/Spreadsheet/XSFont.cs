@@ -34,13 +34,11 @@ namespace ServiceCore.Excel.Spreadsheet
       SetFont(font);
     }
 
-    /// <summary>
-    /// The font size is not copied, so Size keeps its earlier value.
-    /// </summary>
     public void SetFont(Font font)
     {
       // A null font name is stored as given; GetFont falls back to Arial.
       FontName = font.Name;
+      Size = font.Size;
 
       Bold = ((font.Style & FontStyle.Bold) != 0);
       Italic = ((font.Style & FontStyle.Italic) != 0);
