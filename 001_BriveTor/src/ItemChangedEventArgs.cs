@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 
 namespace BriveTor
@@ -7,4 +8,21 @@ namespace BriveTor
     /// </summary>
     /// <typeparam name="T"></typeparam>
     public delegate void ItemChangedEventHandler<T>(object sender, ItemChangedEventArgs<T> e) where T :INotifyPropertyChanged;    
+
+    /// <summary>
+    /// Аргументы события изменения элемента
+    /// </summary>
+    /// <typeparam name="T"></typeparam>
+    public class ItemChangedEventArgs<T> : EventArgs where T : INotifyPropertyChanged
+    {
+        /// <summary>
+        /// Измененный элемент
+        /// </summary>
+        public T Item { get; private set; }
+
+        public ItemChangedEventArgs(T item)
+        {
+            Item = item;
+        }
+    }
 }

@@ -59,7 +59,7 @@ namespace BriveTor.UI.Controls
             set
             {
                 _lastOpened = value;
-                OnPropertyChanged("LastOpened");
+                OnPropertyChanged("LastWriteTime");
             }
         }
 

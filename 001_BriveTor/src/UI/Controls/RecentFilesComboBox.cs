@@ -3,6 +3,9 @@ using System.Collections;
 using System.Windows;
 using System.Windows.Controls;
 
+// The default style of RecentFilesComboBox is in Themes/Generic.xaml of this assembly.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
+
 namespace BriveTor.UI.Controls
 {
     #region RecentFilesTemplateSelector
