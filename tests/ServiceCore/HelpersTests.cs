@@ -141,6 +141,10 @@ namespace MedStaff.Tests.ServiceCore
             var fault = Assert.Throws<FaultException>(() => inside.CreatePermission());
             Assert.Equal("Метод закрыт", fault.Message);
 
+            // A date-only end locks that whole day.
+            var lastDay = new SystemLockAttribute(SecurityAction.Demand) { DateEnd = Format(now, "dd.MM.yyyy") };
+            Assert.Throws<FaultException>(() => lastDay.CreatePermission());
+
             var ended = new SystemLockAttribute(SecurityAction.Demand) { DateEnd = Format(now.AddHours(-1), "dd.MM.yyyy HH:mm") };
             Assert.IsType<SecurityPermission>(ended.CreatePermission());
 

@@ -29,6 +29,14 @@ namespace MedStaff.Tests.ServiceCore
             Assert.EndsWith(" first message", lines[0]);
             Assert.EndsWith(" second message", lines[1]);
             Directory.Delete(Path.GetDirectoryName(folder), true);
+
+            // A plain file name is a file in the current folder.
+            string plain = Path.GetRandomFileName() + ".log";
+            FileLogger here = FileLogger.GetLogger(plain);
+            here.Write("here");
+            here.Dispose();
+            Assert.EndsWith(" here", File.ReadAllText(plain).TrimEnd());
+            File.Delete(plain);
         }
 
         [Fact]

@@ -34,6 +34,14 @@ namespace MedStaff.Tests.ServiceCore
         public string Host;
         public string Unnamed;
         public System.Guid Id { get; set; }
+        public string Url { get { return "http://" + Host; } }
+    }
+
+    public struct Point
+    {
+        public int X { get; set; }
+        [Name("y")]
+        public int Y;
     }
 
     public class ReflectionTests
@@ -78,7 +86,8 @@ namespace MedStaff.Tests.ServiceCore
                 { "use_proxy", "True" },
                 { "host", "localhost" },
                 { "Unnamed", "ignored" },
-                { "Id", "0f8fad5b-d9cb-469f-a165-70867728950e" }
+                { "Id", "0f8fad5b-d9cb-469f-a165-70867728950e" },
+                { "Url", "read-only" }
             };
 
             Settings settings = collection.ConvertTo<Settings>();
@@ -86,6 +95,7 @@ namespace MedStaff.Tests.ServiceCore
             Assert.Equal(8080, settings.Port);
             Assert.True(settings.UseProxy);
             Assert.Equal("localhost", settings.Host);
+            Assert.Equal("http://localhost", settings.Url);
             Assert.Null(settings.Unnamed);
             // No converter is registered for Guid, so it gets null, which leaves the default.
             Assert.Equal(System.Guid.Empty, settings.Id);
@@ -93,6 +103,11 @@ namespace MedStaff.Tests.ServiceCore
             // The property's own name is the fallback when the attribute name is missing.
             var byOwnName = new NameValueCollection { { "UseProxy", "true" } }.ConvertTo<Settings>();
             Assert.True(byOwnName.UseProxy);
+
+            // A struct is filled in place, not through a copy that is then thrown away.
+            Point point = new NameValueCollection { { "X", "3" }, { "y", "4" } }.ConvertTo<Point>();
+            Assert.Equal(3, point.X);
+            Assert.Equal(4, point.Y);
         }
     }
 }

@@ -166,7 +166,8 @@ namespace ServiceCore.Logger
                 if (!File.Exists(filename))
                 {
                     string folder = Path.GetDirectoryName(filename);
-                    if (!Directory.Exists(folder))
+                    // A plain file name has no folder part: the file goes to the current folder.
+                    if (!string.IsNullOrEmpty(folder) && !Directory.Exists(folder))
                     {
                         try
                         {

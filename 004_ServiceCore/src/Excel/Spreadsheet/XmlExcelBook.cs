@@ -71,12 +71,14 @@ namespace ServiceCore.Excel.Spreadsheet
             // instead of the system code page.
             if (encoding != Encoding.Default)
                 settings.Encoding = encoding;
-            XmlWriter writer = XmlWriter.Create(filename, settings);
-            writer.WriteStartDocument();
-            WriteXML(writer);
-            writer.WriteEndDocument();
-            writer.Flush();
-            writer.Close();
+            using (XmlWriter writer = XmlWriter.Create(filename, settings))
+            {
+                writer.WriteStartDocument();
+                WriteXML(writer);
+                writer.WriteEndDocument();
+                writer.Flush();
+                writer.Close();
+            }
         }
 
         public virtual void WriteXML(XmlWriter writer)

@@ -375,13 +375,14 @@ namespace ServiceCore.Extensions.Reflection {
 
         /// <summary>
         /// Public fields are filled only when they carry NameAttribute, looked up by that name.
-        /// Properties without the attribute are looked up by their own name. Keys that are absent
-        /// (null) leave the member untouched.
+        /// Writable properties without the attribute are looked up by their own name. Keys that
+        /// are absent (null) leave the member untouched.
         /// </summary>
         public static T ConvertTo<T>( this NameValueCollection collection ) where T : new()
 		{
             Type type = typeof(T);
-            T result = default(T) != null ? default(T) : new T();
+            // Boxed once, so a struct is filled in place and not through copies.
+            object result = default(T) != null ? default(T) : new T();
 
             var fields = from e in type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.SetField)
                          where e.HasAttribute<NameAttribute>()
@@ -396,6 +397,7 @@ namespace ServiceCore.Extensions.Reflection {
             }
 
             var properties = from e in type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.SetProperty)
+				             where e.CanWrite
 				             select new { Member = e, Attr = e.GetAttribute<NameAttribute>() };
             foreach( var p in properties) {
 				if(p.Attr == null) {
@@ -420,7 +422,7 @@ namespace ServiceCore.Extensions.Reflection {
 					}
 				}
 			}
-			return result;
+			return (T)result;
 		}
 		#endregion
 

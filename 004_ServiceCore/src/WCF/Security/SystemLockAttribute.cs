@@ -66,11 +66,15 @@ namespace ServiceCore.WCF.Security
 			DateTime now = DateTime.Now;
 			DateTime? dateBegin = ParseDate(DateBegin);
 			DateTime? dateEnd = ParseDate(DateEnd);
+			// A date-only end is the last locked day, so the lock holds until that day is over.
+			if (dateEnd != null && DateEnd.Length == FORMATS[0].Length)
+				dateEnd = dateEnd.Value.AddDays(1).AddTicks(-1);
 
 			if (dateBegin != null)
 			{
 				// Both bounds are inclusive: with a begin of 01.03.2020 and an end of 05.03.2020
-				// 00:00, a call at that exact end instant is still blocked.
+				// 00:00, a call at that exact end instant is still blocked; an end of 05.03.2020
+				// blocks the whole of that day.
 				if (dateEnd != null)
 					lockIt = now >= dateBegin && now <= dateEnd;
 				else
