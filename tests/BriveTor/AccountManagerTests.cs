@@ -12,6 +12,11 @@ namespace MedStaff.Tests.BriveTor
         public int PageSize { get; set; }
     }
 
+    public class WindowSettings
+    {
+        public int Width { get; set; }
+    }
+
     public class AccountManagerTests : System.IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -45,6 +50,10 @@ namespace MedStaff.Tests.BriveTor
             Assert.True(PasswordEncoder.Verify("user", reopened["USER"].Password));
             Assert.False(PasswordEncoder.Verify("wrong", reopened["user"].Password));
             Assert.Equal(user.Password, reopened["user"].Password);
+            // Each hash has a salt of its own; hashes saved in the old unsalted form still verify.
+            Assert.NotEqual(PasswordEncoder.Encode("user"), PasswordEncoder.Encode("user"));
+            Assert.True(PasswordEncoder.Verify("user", "EE11CBB19052E40B07AAC0CA060C23EE"));
+            Assert.False(PasswordEncoder.Verify("wrong", "ee11cbb19052e40b07aac0ca060c23ee"));
 
             using (var zip = ZipFile.Read(manager.FileName))
             {
@@ -68,11 +77,13 @@ namespace MedStaff.Tests.BriveTor
             manager.SaveUserData(user, new UserSettings { Theme = "Default", PageSize = 20 });
             manager.SaveUserData(user, new UserSettings { Theme = "Default", PageSize = 50 });
             manager.SaveUserData(user, new UserSettings { Theme = "Named" }, "named.xml");
-            manager.SaveUserSettings(user, new UserSettings { Theme = "Settings", PageSize = 5 });
+            // Settings of each type have an entry of their own, the one its user data has.
+            manager.SaveUserSettings(user, new WindowSettings { Width = 800 });
 
             Assert.Equal(50, manager.LoadUserData<UserSettings>(user).PageSize);
             Assert.Equal("Named", manager.LoadUserData<UserSettings>(user, "named.xml").Theme);
-            Assert.Equal("Settings", manager.LoadUserSettings<UserSettings>(user).Theme);
+            Assert.Equal(50, manager.LoadUserSettings<UserSettings>(user).PageSize);
+            Assert.Equal(800, manager.LoadUserSettings<WindowSettings>(user).Width);
             Assert.Null(manager.LoadUserData<UserSettings>(other));
 
             // The user's own files do not count as accounts.

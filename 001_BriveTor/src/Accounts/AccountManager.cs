@@ -201,7 +201,7 @@ namespace BriveTor.Accounts
         public T LoadUserSettings<T>(Account acc)
             where T : class
         {
-            string entryFileName = GetEntryFileName(string.Format("{0}.xml", acc.GetType().Name), acc);
+            string entryFileName = GetEntryFileName(string.Format("{0}.xml", typeof(T).Name), acc);
 
             using (ZipFile zip = OpenZip())
             {
@@ -219,7 +219,7 @@ namespace BriveTor.Accounts
         public void SaveUserSettings<T>(Account acc, T settings)
             where T : class
         {
-            string entryFileName = GetEntryFileName(string.Format("{0}.xml", acc.GetType().Name), acc);
+            string entryFileName = GetEntryFileName(string.Format("{0}.xml", typeof(T).Name), acc);
 
             using (ZipFile zip = OpenZip())
             {
