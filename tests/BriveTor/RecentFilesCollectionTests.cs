@@ -26,6 +26,11 @@ namespace MedStaff.Tests.BriveTor
             Assert.Equal(new[] { "/tmp/./a.xml", "/tmp/d.xml", "/tmp/c.xml" }, recent.GetRecentFiles().Select(f => f.FileName));
             Assert.True(recent.IsChanged);
 
+            // Opening a listed entry again moves it to the top.
+            RecentFileItem listed = recent[2];
+            recent.AddRecentFile(listed.FileName, listed);
+            Assert.Equal(new[] { "/tmp/c.xml", "/tmp/./a.xml", "/tmp/d.xml" }, recent.GetRecentFiles().Select(f => f.FileName));
+
             // The separator, "open another file" and the hidden item stay at the end.
             Assert.Equal(new[] { RecentFileItem.Separator, RecentFileItem.OpenExistingFile, RecentFileItem.Hidden }, recent.Skip(3));
         }

@@ -100,6 +100,9 @@ namespace BriveTor.UI.Controls
             if (same == null)
             {
                 Insert(0, item);
+                // Первый файл в списке отделяется от "Другой файл…"
+                if (!Contains(RecentFileItem.Separator))
+                    Insert(1, RecentFileItem.Separator);
 
                 // Удаляем последний, если список переполнен
                 for (int i = Count, j = _capacity; j < i; i--)
@@ -112,8 +115,8 @@ namespace BriveTor.UI.Controls
             // Найден дубликат
             else
             {
-                Insert(0, item);
                 Remove(same);
+                Insert(0, item);
             }
 
             IsChanged = true;
