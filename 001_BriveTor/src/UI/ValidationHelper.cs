@@ -90,10 +90,12 @@ namespace BriveTor.UI
                 if (element is UIElement)
                 {
                     var uiElement = element as UIElement;
-                    // Focus() is tried immediately and then requested again through DelayedFocus.
-                    // Only the first element that accepts focus is used.
-                    if (uiElement.Focusable && uiElement.Focus())
+                    // Focus() is tried immediately and then requested again through DelayedFocus,
+                    // which also serves a field in a tab that is only being selected now. Only the
+                    // first focusable element is used.
+                    if (uiElement.Focusable)
                     {
+                        uiElement.Focus();
                         DelayedFocus(uiElement);
                         return;
                     }

@@ -147,16 +147,17 @@ namespace BriveTor.UI.Controls
 					button.Margin = new Thickness(0);
 					button.Width = 23;
 					// Page 1 gets no right border so it shares a single line with its right
-					// neighbour. The Previous button's right border is dropped as well, and with
-					// no Previous button page 1 takes the rounded left template instead.
+					// neighbour, unless it ends its group. The Previous button's right border is
+					// dropped as well, and with no Previous or First button page 1 takes the
+					// rounded left template instead.
 					if (j == 1)
 					{
-						button.BorderThickness = thicknessNoRight;
+						button.BorderThickness = j == last ? thicknessAll : thicknessNoRight;
 						if (showPN)
 						{
 							pagePrevious.BorderThickness = thicknessNoRight;
 						}
-						else
+						else if (!showFL)
 						{
 							button.Template = templatePageButtonLeft;
 						}

@@ -39,8 +39,10 @@ namespace BriveTor.UI.Converters
             if (stringValue == null)
                 return DependencyProperty.UnsetValue;
 
-            // The incoming value is ignored. The result is always the member named by the
-            // parameter.
+            // Only a checked button writes its member back; an unchecked one leaves the value as is.
+            if (!true.Equals(value))
+                return Binding.DoNothing;
+
             return Enum.Parse(targetType, stringValue);
         }
     }

@@ -51,10 +51,11 @@ namespace BriveTor.UI.Validators
                 {
                     // Takes the year difference and subtracts one while this year's birthday is
                     // still ahead. Example: birth month 3, current month 5, years 24 apart gives
-                    // 24. Birth month 7, current month 5, years 24 apart gives 23.
+                    // 24. Birth month 7, current month 5, years 24 apart gives 23. On the birthday
+                    // itself the year counts.
                     int age = dateNow.Year - date.Year +
                         (dateNow.Month == date.Month ?
-                            (dateNow.Day > date.Day ? 0 : -1) :
+                            (dateNow.Day >= date.Day ? 0 : -1) :
                             (dateNow.Month > date.Month ? 0 : -1));
                     if (_min != null && age < (int)_min) return new ValidationResult(false, _message);
                     if (_max != null && age > (int)_max) return new ValidationResult(false, _message);
@@ -70,7 +71,7 @@ namespace BriveTor.UI.Validators
                 {
                     int age = dateNow.Year - date.Year +
                         (dateNow.Month == date.Month ?
-                            (dateNow.Day > date.Day ? 0 : -1) :
+                            (dateNow.Day >= date.Day ? 0 : -1) :
                             (dateNow.Month > date.Month ? 0 : -1));
                     if (_min != null && age < (int)_min) return new ValidationResult(false, _message);
                     if (_max != null && age > (int)_max) return new ValidationResult(false, _message);

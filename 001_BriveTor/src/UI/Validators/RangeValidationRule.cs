@@ -26,7 +26,9 @@ namespace BriveTor.UI.Validators
     /// </summary>
     public override ValidationResult Validate(object value, CultureInfo cultureInfo)
     {
-      var num = Convert.ToDouble(value);
+      double num;
+      try { num = Convert.ToDouble(value); }
+      catch (FormatException) { return new ValidationResult(false, _message); }
 
       // Each bound is optional and inclusive; an unset bound is not checked.
       if (_min.HasValue && num < _min.Value)
