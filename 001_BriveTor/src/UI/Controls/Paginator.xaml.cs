@@ -210,24 +210,24 @@ namespace BriveTor.UI.Controls
 
 		protected void Refresh()
 		{
-			Int32 i = this.PageIndex;
-			Int32 j = this.PageCount;
-			Int32 k = this.FirstAndLastFixedPages;
-			Int32 l = this.MiddleFixedPages;
-			Boolean sFL = this.ShowFirstAndLastButtons;
-			Boolean sPN = this.ShowPreviousAndNextButtons;
-			Boolean sP = this.ShowPageButtons;
+			Int32 index = this.PageIndex;
+			Int32 count = this.PageCount;
+			Int32 edgePages = this.FirstAndLastFixedPages;
+			Int32 middlePages = this.MiddleFixedPages;
+			Boolean showFirstLast = this.ShowFirstAndLastButtons;
+			Boolean showPreviousNext = this.ShowPreviousAndNextButtons;
+			Boolean showPages = this.ShowPageButtons;
 
-			Boolean eF = i != 1;
-			Boolean eL = i != j;
+			Boolean canGoBack = index != 1;
+			Boolean canGoForward = index != count;
 			// First and last
-			if (sFL)
+			if (showFirstLast)
 			{
 				pageFirst.Visibility = Visibility.Visible;
 				pageLast.Visibility = Visibility.Visible;
-				pageFirst.IsEnabled = eF;
-				pageLast.IsEnabled = eL;
-				if (sPN)
+				pageFirst.IsEnabled = canGoBack;
+				pageLast.IsEnabled = canGoForward;
+				if (showPreviousNext)
 				{
 					pageFirst.BorderThickness = thicknessNoRight;
 					pageLast.BorderThickness = thicknessNoLeft;
@@ -244,13 +244,13 @@ namespace BriveTor.UI.Controls
 				pageLast.Visibility = Visibility.Collapsed;
 			}
 			// Previous and Next
-			if (sPN)
+			if (showPreviousNext)
 			{
 				pagePrevious.Visibility = Visibility.Visible;
 				pageNext.Visibility = Visibility.Visible;
-				pagePrevious.IsEnabled = eF;
-				pageNext.IsEnabled = eL;
-				if (sFL)
+				pagePrevious.IsEnabled = canGoBack;
+				pageNext.IsEnabled = canGoForward;
+				if (showFirstLast)
 				{
 					pagePrevious.Template = templatePageNavButton;
 					pageNext.Template = templatePageNavButton;
@@ -260,7 +260,7 @@ namespace BriveTor.UI.Controls
 					pagePrevious.Template = templatePageNavButtonLeft;
 					pageNext.Template = templatePageNavButtonRight;
 				}
-				if (sP)
+				if (showPages)
 				{
 					pagePrevious.BorderThickness = thicknessNoRight;
 					pageNext.BorderThickness = thicknessNoLeft;
@@ -277,66 +277,69 @@ namespace BriveTor.UI.Controls
 				pageNext.Visibility = Visibility.Collapsed;
 			}
 			// Pages
-			if (sP)
+			if (showPages)
 			{
 				panPages.Visibility = Visibility.Visible;
 				gridPages.Visibility = Visibility.Collapsed;
 				// The page buttons are rebuilt from scratch on every refresh, so old buttons and
 				// their Click handlers are dropped here.
 				panPages.Children.Clear();
-				// f: the current page is close enough to page 1 that the first fixed block and the
-				// middle block run together. With k=1, l=3, pages 1..4 count as near the start.
-				Boolean f = i <= k + l;
-				// la: the middle block would reach the last fixed block. With j=10, k=1, l=3, any
-				// index above 5 sets it, and the middle group then runs to the last page.
-				Boolean la = j < i + k + l;
-				Int32 m = 0;
-				Int32 n = 0;
-				Int32 o = 1;
-				Int32 p;
-				if (f)
+				// nearStart: the current page is close enough to page 1 that the first fixed block
+				// and the middle block run together. With edgePages=1, middlePages=3, pages 1..4
+				// count as near the start.
+				Boolean nearStart = index <= edgePages + middlePages;
+				// nearEnd: the middle block would reach the last fixed block. With count=10,
+				// edgePages=1, middlePages=3, any index above 5 sets it, and the middle group then
+				// runs to the last page.
+				Boolean nearEnd = count < index + edgePages + middlePages;
+				Int32 drawnFirst = 0;
+				Int32 drawnLast = 0;
+				Int32 first = 1;
+				Int32 last;
+				if (nearStart)
 				{
-					if (la)
+					if (nearEnd)
 					{
-						p = j;
+						last = count;
 					}
 					else
 					{
 						// Near the start the first group runs from 1 through the middle block,
-						// e.g. index 3 with l=3 gives pages 1..5.
-						p = i + l - 1;
+						// e.g. index 3 with middlePages=3 gives pages 1..5.
+						last = index + middlePages - 1;
 					}
 				}
 				else
 				{
-					// Away from the start only the first k pages are drawn, capped at the page
-					// count so a short list does not run past its end.
-					p = k > j ? j : k;
+					// Away from the start only the first edgePages pages are drawn, capped at the
+					// page count so a short list does not run past its end.
+					last = edgePages > count ? count : edgePages;
 				}
-				if (p >= o)
+				if (last >= first)
 				{
-					CreateButtonGroup(o, p, ref m, ref n, i, j, sFL, sPN);
+					CreateButtonGroup(first, last, ref drawnFirst, ref drawnLast, index, count, showFirstLast, showPreviousNext);
 				}
-				if (l > 0)
+				if (middlePages > 0)
 				{
-					// The middle group spans l-1 pages each side of the current one, e.g. index 7
-					// with l=3 gives 5..9. When this overlaps the first group, CreateButtonGroup
-					// skips it because its last page is not beyond those already drawn.
-					o = i - l + 1;
-					p = i + l - 1;
-					if (la)
+					// The middle group spans middlePages-1 pages each side of the current one, e.g.
+					// index 7 with middlePages=3 gives 5..9. When this overlaps the first group,
+					// CreateButtonGroup skips it because its last page is not beyond those already
+					// drawn.
+					first = index - middlePages + 1;
+					last = index + middlePages - 1;
+					if (nearEnd)
 					{
-						p = j;
+						last = count;
 					}
-					CreateButtonGroup(o, p, ref m, ref n, i, j, sFL, sPN);
+					CreateButtonGroup(first, last, ref drawnFirst, ref drawnLast, index, count, showFirstLast, showPreviousNext);
 				}
-				if (k > 0)
+				if (edgePages > 0)
 				{
-					// The trailing group holds the last k pages. It is skipped when the middle
-					// group already reached page j.
-					o = j - k + 1;
-					p = j;
-					CreateButtonGroup(o, p, ref m, ref n, i, j, sFL, sPN);
+					// The trailing group holds the last edgePages pages. It is skipped when the
+					// middle group already reached the last page.
+					first = count - edgePages + 1;
+					last = count;
+					CreateButtonGroup(first, last, ref drawnFirst, ref drawnLast, index, count, showFirstLast, showPreviousNext);
 				}
 			}
 			else
