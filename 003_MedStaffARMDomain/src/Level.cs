@@ -20,7 +20,7 @@ namespace MedStaff.ARM.Domain
 		long? IHierarchicalDictionary.ParentID
 		{
 			// A null Parent stays null, so a Level with no parent is a root.
-			get { return Parent == null ? null : (long?)Parent; }
+			get { return Parent; }
 		}
 		
 		[DataMember]

@@ -81,14 +81,10 @@ namespace ThemeCore {
 		//Create the ressource dictionary to be loaded or throw an exception.
 		protected virtual ResourceDictionary OnLoadResourceDictionary() {
 			// The dictionary's Source assignment loads immediately. A missing assembly or path
-			// fails here, and the catch passes the exception on unchanged.
-			try {
-				return new ResourceDictionary() {
-					Source = new Uri( string.Format( "pack://application:,,,/{0};component/{1}", asmName, ResourceDictionaryName ) )
-				};
-			} catch {
-				throw;
-			}
+			// fails here, and the exception reaches the caller.
+			return new ResourceDictionary() {
+				Source = new Uri( string.Format( "pack://application:,,,/{0};component/{1}", asmName, ResourceDictionaryName ) )
+			};
 		}
 		#endregion
 

@@ -59,7 +59,7 @@ namespace BriveTor.UI
             // most the one handler it adds.
             passwordBox.PasswordChanged -= PasswordChanged;
 
-            if (!(bool) GetIsUpdating(passwordBox))
+            if (!GetIsUpdating(passwordBox))
                 passwordBox.Password = (string) e.NewValue;
             // This re-subscribes even when Attach is false, so once Password has been set from a
             // binding, edits in the box flow back.

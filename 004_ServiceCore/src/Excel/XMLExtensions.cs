@@ -66,7 +66,7 @@ namespace ServiceCore.Excel
 		private static string FormatDouble (double value)
 		{
 			// Workaround for decimal parse issue on localized platforms
-			return value.ToString().Replace(',', '.'); ;
+			return value.ToString().Replace(',', '.');
 		}
 
         public static void WriteAttribute(this XmlWriter writer, string name, double value, string prefix = PREFIX)

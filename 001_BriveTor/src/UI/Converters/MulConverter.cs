@@ -25,7 +25,7 @@ namespace BriveTor.UI.Converters
 
 				// The factor is parsed with the invariant culture, so "0.5" needs a dot. For
 				// example, 200 with "0.5" gives 100.
-				return (double)value * double.Parse(parameter as string, System.Globalization.CultureInfo.InvariantCulture);
+				return result * double.Parse(parameter as string, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			return null;
 		}
