@@ -130,41 +130,41 @@ namespace Themes.Blue
                         }
                     }
 
-                    var match2 = _regexDate.Match(text);
-                    if (match2.Success) {
+                    var match = _regexDate.Match(text);
+                    if (match.Success) {
                         // Pads a one-digit day or month and widens a two-digit year, so "1.2.24"
                         // becomes "01.02.2024".
-                        if (match2.Groups[1].Length == 1 || match2.Groups[2].Length == 1 || match2.Groups[3].Length == 2) {
-                            var sb1=new StringBuilder(10);
-                            if (match2.Groups[1].Length == 1) {
-                                sb1.Append('0');
-                                sb1.Append(match2.Groups[1].Value);
+                        if (match.Groups[1].Length == 1 || match.Groups[2].Length == 1 || match.Groups[3].Length == 2) {
+                            var padded=new StringBuilder(10);
+                            if (match.Groups[1].Length == 1) {
+                                padded.Append('0');
+                                padded.Append(match.Groups[1].Value);
                             } else
-                                sb1.Append(match2.Groups[1].Value);
-                            sb1.Append('.');
-                            if (match2.Groups[2].Length == 1) {
-                                sb1.Append('0');
-                                sb1.Append(match2.Groups[2].Value);
+                                padded.Append(match.Groups[1].Value);
+                            padded.Append('.');
+                            if (match.Groups[2].Length == 1) {
+                                padded.Append('0');
+                                padded.Append(match.Groups[2].Value);
                             } else
-                                sb1.Append(match2.Groups[2].Value);
-                            sb1.Append('.');
+                                padded.Append(match.Groups[2].Value);
+                            padded.Append('.');
                             int num;
                             // Two-digit years below (current year % 1000 + 5) get "20", others get
                             // "19". In 2024 the cut is 29, so "28" becomes 2028 and "29" becomes
                             // 1929. "19" and "20" are left alone as the start of a four-digit
                             // year.
-                            if (match2.Groups[3].Length == 2 && int.TryParse(match2.Groups[3].Value, out num) && num != 19 && num != 20) {
+                            if (match.Groups[3].Length == 2 && int.TryParse(match.Groups[3].Value, out num) && num != 19 && num != 20) {
                                 if (num < (DateTime.Today.Year % 1000 + 5))
-                                    sb1.Append("20");
+                                    padded.Append("20");
                                 else
-                                    sb1.Append("19");
+                                    padded.Append("19");
                             }
-                            sb1.Append(match2.Groups[3].Value);
+                            padded.Append(match.Groups[3].Value);
                             // The length check keeps an already padded date from being rewritten
                             // again.
-                            if (sb1.Length != len) {
-                                tb.Text=sb1.ToString();
-                                tb.SelectionStart=sb1.Length;
+                            if (padded.Length != len) {
+                                tb.Text=padded.ToString();
+                                tb.SelectionStart=padded.Length;
                                 return true;
                             }
                         }
@@ -291,19 +291,19 @@ namespace Themes.Blue
 
                     // The text before the caret plus the text after the selection, so the typed
                     // text replaces the selection as it would on insert.
-                    string t1 = (curPos == 0) ? "" : text.Substring(0, curPos);
-                    string t2 = (curLen == 0) ?
+                    string textBefore = (curPos == 0) ? "" : text.Substring(0, curPos);
+                    string textAfter = (curLen == 0) ?
                         ((curPos >= text.Length) ?
                             "" :
                             text.Substring(curPos)) :
                         ((curPos + curLen >= text.Length) ?
                             "" :
                             text.Substring(curPos + curLen));
-                    var t = t1 + e.Text + t2;
+                    var proposedText = textBefore + e.Text + textAfter;
 
                     // When ValidateText rewrote the box, the typed text is already in it, so
                     // handling the event stops a second insert.
-                    e.Handled = ValidateText(tb, t, e);
+                    e.Handled = ValidateText(tb, proposedText, e);
 
                 } catch {
                 }

@@ -30,8 +30,8 @@ namespace Themes.Blue
                 }
                 if (obj!=null)
                 {
-                    var e1 = obj as Expander;
-                    e1.IsExpanded = !e1.IsExpanded;
+                    var expander = obj as Expander;
+                    expander.IsExpanded = !expander.IsExpanded;
                 }
             }
         }

@@ -12,12 +12,12 @@ namespace Themes.Blue
         /// </summary>
         public void Hyperlink_Navigate(object sender, EventArgs e)
         {
-            var ll = sender as Hyperlink;
-            if (ll != null) {
-                var target=ll.NavigateUri.ToString();
+            var link = sender as Hyperlink;
+            if (link != null) {
+                var target=link.NavigateUri.ToString();
                 var match = System.Text.RegularExpressions.Regex.Match(target, "^mailto:(.*?)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 if (match.Success)
-                    target=string.Format("mailto:{0}<{1}>", ll.ToolTip, match.Groups[1].Value);
+                    target=string.Format("mailto:{0}<{1}>", link.ToolTip, match.Groups[1].Value);
                 System.Diagnostics.Process.Start(target);
             }
         }
