@@ -201,35 +201,13 @@ namespace BriveTor.Accounts
         public T LoadUserSettings<T>(Account acc)
             where T : class
         {
-            string entryFileName = GetEntryFileName(string.Format("{0}.xml", typeof(T).Name), acc);
-
-            using (ZipFile zip = OpenZip())
-            {
-                ZipEntry entry = FindEntry(zip, entryFileName);
-                if (entry == null)
-                    return null;
-
-                using (Stream stream = entry.OpenReader())
-                {
-                    return XmlSerializerHelper.Deserialize<T>(stream);
-                }
-            }
+            return LoadUserData<T>(acc);
         }
 
         public void SaveUserSettings<T>(Account acc, T settings)
             where T : class
         {
-            string entryFileName = GetEntryFileName(string.Format("{0}.xml", typeof(T).Name), acc);
-
-            using (ZipFile zip = OpenZip())
-            {
-                ZipEntry entry = FindEntry(zip, entryFileName);
-                if (entry != null)
-                    zip.RemoveEntry(entry);
-
-                zip.AddEntry(entryFileName, (entryName, stream) => { XmlSerializerHelper.Serialize(stream, settings); });
-                zip.Save();
-            }
+            SaveUserData(acc, settings);
         }
     }
 }
